@@ -17,7 +17,10 @@ namespace Rendazo.MeinGeld.Services.Unsafe
 
             var procAddress = Win32.GetProcAddress(ptrLib, "Steuerberech");
             if (procAddress == IntPtr.Zero)
+            {
+                Win32.FreeLibrary(ptrLib);
                 throw new IOException("ProcAddress Steuerberech nicht gefunden.");
+            }
             var procDelegate = (SteuerberechDelegate)Marshal.GetDelegateForFunctionPointer(procAddress, typeof(SteuerberechDelegate));
 
             var berech = procDelegate(data, out var resultString);
